@@ -65,7 +65,7 @@ namespace loginmanager_wpf
 
         }
 
-        public string MySqlConnectionstr = "SERVER=203.0.113.10; DATABASE=ixdezo_loginmanager; UID=ixdezo_usr; PASSWORD=<db-password>;";
+        public string MySqlConnectionstr = Properties.Settings.Default.servidor;
 
         // obtém a versão actual
         public string versionmsg = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(1);

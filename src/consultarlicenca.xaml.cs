@@ -36,7 +36,7 @@ namespace loginmanager_wpf
 
 
             // set the key
-            rijndaelCipher.Key = Convert.FromBase64String("<aes-256-key-base64>");
+            rijndaelCipher.Key = Convert.FromBase64String("PLACEHOLDERxENCRYPTIONxKEYxBASE64xxxxxxxxxA=");
 
 
             // get the decrypter

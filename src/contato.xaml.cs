@@ -11,7 +11,7 @@ namespace loginmanager_wpf
 {
     public partial class contato : Window
     {
-        public string MySqlConnectionstr = "SERVER=203.0.113.10; DATABASE=ixdezo_loginmanager; UID=ixdezo_usr; PASSWORD=<db-password>;";
+        public string MySqlConnectionstr = Properties.Settings.Default.servidor;
 
         public contato()
         {

@@ -12,5 +12,23 @@ namespace loginmanager_wpf.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("SERVER=127.0.0.1; DATABASE=ixdezo_loginmanager; UID=ixdezo_usr; PASSWORD=ixdezo;")]
+        public string servidor {
+            get {
+                return ((string)(this["servidor"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("SERVER=127.0.0.1; UID=root; PASSWORD=;")]
+        public string local {
+            get {
+                return ((string)(this["local"]));
+            }
+        }
     }
 }
