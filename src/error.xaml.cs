@@ -10,7 +10,7 @@ namespace loginmanager_wpf
     {
         /// <summary>
         /// This field is static and shared by all error windows. Each new window replaces it with
-        /// its own text, and button1_Click sends whatever it holds at the time of the click.
+        /// its own text; button1_Click sends the window's own textBox1, not this field.
         /// </summary>
         public static string erro;
         public static string responseerror;
@@ -63,8 +63,8 @@ namespace loginmanager_wpf
                 idioma_erro.id5 = "Error";
             }
 
-            // What gets sent is this string passed to the constructor. Any edits the user makes in
-            // textBox1 are never read.
+            // The string passed to the constructor is shown in textBox1, and what textBox1 holds
+            // when button1 is clicked, with the user's edits, is what gets sent.
             error.erro = erro0;
             this.textBox1.Text = erro;
         }
@@ -85,7 +85,7 @@ namespace loginmanager_wpf
             this.label1.Content = idioma_erro.id1;
 
             MainWindow.WebPostRequest wpr = new MainWindow.WebPostRequest("http://www.syvirix.example/messenger/messenger-saveError.php");
-            wpr.Add("erro", erro);
+            wpr.Add("erro", this.textBox1.Text);
             wpr.Add("control", "ok");
             // This waits for the server's reply before any of the checks below run.
             responseerror = wpr.GetResponse();

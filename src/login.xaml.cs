@@ -66,7 +66,7 @@ namespace loginmanager_wpf
 
                 //chave de encriptação
                 //criar array bytes a partir da chave
-                myRijndael.Key = Convert.FromBase64String("<ENCRYPTION_KEY_BASE64>");
+                myRijndael.Key = Convert.FromBase64String("PLACEHOLDERxENCRYPTIONxKEYxBASE64xxxxxxxxxA=");
                 byte[] encrypted = Convert.FromBase64String(original);
                 ICryptoTransform decryptor = myRijndael.CreateDecryptor();
                 byte[] plain = decryptor.TransformFinalBlock(encrypted, 0, encrypted.Length);

@@ -41,7 +41,6 @@ namespace loginmanager_wpf {
                 this.checkBox10.Content = "Always make backup copies";
                 this.button18_.Content = "Close";
             }
-            checkBox10.IsChecked = true;
             RegistryKey RegistryLKey, RegistryLM;
             RegistryLKey = Registry.CurrentUser;
             // OpenSubKey opens read-only and returns null when the key does not exist yet. Each
