@@ -155,8 +155,10 @@ namespace loginmanager_wpf
         // uma opção de opcoesgerais: só o valor "true" a liga
         private bool opcao(string nome)
         {
-            RegistryKey RegistryLM = Registry.CurrentUser.OpenSubKey("SOFTWARE\\LoginManager\\variables");
-            return RegistryLM != null && Convert.ToString(RegistryLM.GetValue(nome)) == "true";
+            using (RegistryKey RegistryLM = Registry.CurrentUser.OpenSubKey("SOFTWARE\\LoginManager\\variables"))
+            {
+                return RegistryLM != null && Convert.ToString(RegistryLM.GetValue(nome)) == "true";
+            }
         }
 
         // Rijndael a 256 bits com o IV a zero, como em protecao: cifra ou decifra o texto com a chave em Base64
@@ -238,6 +240,7 @@ namespace loginmanager_wpf
             try
             {
                 conn.Open();
+                conn.Close();
                 if (!opcao("inicitialserversuccess"))
                 {
                     MessageBox.Show(idioma_main.id1, idioma_main.id2, MessageBoxButton.OK, MessageBoxImage.Information);
@@ -248,7 +251,6 @@ namespace loginmanager_wpf
             {
                 new error(ex.ToString()).ShowDialog();
             }
-            conn.Close();
 
             if (!opcao("initialvaluecheckBox8"))
             {
