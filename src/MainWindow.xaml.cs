@@ -256,6 +256,7 @@ namespace loginmanager_wpf
             {
                 atualizacoes janela = new atualizacoes();
                 janela.button15.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+                janela.Close();
             }
         }
 
