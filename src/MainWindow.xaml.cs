@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Security.Cryptography;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
@@ -159,53 +158,6 @@ namespace loginmanager_wpf
             {
                 return RegistryLM != null && Convert.ToString(RegistryLM.GetValue(nome)) == "true";
             }
-        }
-
-        // Rijndael a 256 bits com o IV a zero, como em protecao: cifra ou decifra o texto com a chave em Base64
-        private string rijndael(string chave, string texto, bool cifrar)
-        {
-            RijndaelManaged chavechave = new RijndaelManaged();
-            chavechave.BlockSize = 256;
-            chavechave.KeySize = 256;
-            chavechave.IV = new byte[32];
-            chavechave.Padding = PaddingMode.PKCS7;
-            chavechave.Mode = CipherMode.CBC;
-            chavechave.Key = Convert.FromBase64String(chave);
-
-            if (cifrar)
-            {
-                byte[] valuebyte = Encoding.Unicode.GetBytes(texto);
-                return Convert.ToBase64String(chavechave.CreateEncryptor().TransformFinalBlock(valuebyte, 0, valuebyte.Length));
-            }
-            byte[] original_b = Convert.FromBase64String(texto);
-            return Encoding.Unicode.GetString(chavechave.CreateDecryptor().TransformFinalBlock(original_b, 0, original_b.Length));
-        }
-
-        // a chave dos dados fica cifrada em LGN encryptkey; se estiver vazia, cria-se e grava-se uma nova, como protecao.funen faz
-        private string chavedados()
-        {
-            string chaveprograma = "PLACEHOLDERxENCRYPTIONxKEYxBASE64xxxxxxxxxA=";
-            RegistryKey Kchave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\LoginManager\LGN");
-            string encryptkey = Convert.ToString(Kchave.GetValue("encryptkey"));
-            if (encryptkey == "")
-            {
-                RijndaelManaged nova = new RijndaelManaged();
-                nova.KeySize = 256;
-                encryptkey = rijndael(chaveprograma, Convert.ToBase64String(nova.Key), true);
-                Kchave.SetValue("encryptkey", encryptkey);
-            }
-            Kchave.Close();
-            return rijndael(chaveprograma, encryptkey, false);
-        }
-
-        public string funen(string original)
-        {
-            return rijndael(chavedados(), original, true);
-        }
-
-        public string funde(string original)
-        {
-            return rijndael(chavedados(), original, false);
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -367,7 +319,7 @@ namespace loginmanager_wpf
                 cmd.Parameters.AddWithValue("@titulo", textBox3.Text);
                 cmd.Parameters.AddWithValue("@url", textBox4.Text);
                 cmd.Parameters.AddWithValue("@usuario", textBox5.Text);
-                cmd.Parameters.AddWithValue("@pass", funen(passwordBox1.Password));
+                cmd.Parameters.AddWithValue("@pass", protecao.funen(passwordBox1.Password));
                 cmd.Parameters.AddWithValue("@observation", textBox6.Text);
                 conn.Open();
                 cmd.ExecuteNonQuery();
@@ -412,7 +364,7 @@ namespace loginmanager_wpf
             {
                 try
                 {
-                    Clipboard.SetText(funde(selecionado.pass));
+                    Clipboard.SetText(protecao.funde(selecionado.pass));
                 }
                 catch (Exception ex)
                 {

@@ -1,7 +1,5 @@
 using System;
 using System.Reflection;
-using System.Security.Cryptography;
-using System.Text;
 using System.Windows;
 using Microsoft.Win32;
 using MySql.Data.MySqlClient;
@@ -17,22 +15,6 @@ namespace loginmanager_wpf
 
         // versão do programa, gravada no registo como actualversion e lastversion
         public string versao = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-
-        // cifra o número de série com a mesma chave que o fundekey de consultarlicenca usa
-        public string funenkey(string original)
-        {
-            RijndaelManaged chavechave = new RijndaelManaged();
-            chavechave.BlockSize = 256;
-            chavechave.KeySize = 256;
-            chavechave.IV = new byte[32];
-            chavechave.Padding = PaddingMode.PKCS7;
-            chavechave.Mode = CipherMode.CBC;
-            chavechave.Key = Convert.FromBase64String("PLACEHOLDERxENCRYPTIONxKEYxBASE64xxxxxxxxxA=");
-
-            byte[] valuebyte = Encoding.Unicode.GetBytes(original);
-            byte[] encryptedbyte = chavechave.CreateEncryptor().TransformFinalBlock(valuebyte, 0, valuebyte.Length);
-            return Convert.ToBase64String(encryptedbyte);
-        }
 
         public licenciamento()
         {
@@ -139,7 +121,7 @@ namespace loginmanager_wpf
                     Kchave.SetValue("licence", "true");
                     Kchave.SetValue("licenceid", textBox1.Text);
                     Kchave.SetValue("licencenum", textBox2.Text);
-                    Kchave.SetValue("serialnum", funenkey(serialnum.ToString()));
+                    Kchave.SetValue("serialnum", protecao.funenkey(serialnum.ToString()));
                     Kchave.SetValue("dateinitiallicence", DateTime.Now.ToString());
                     Kchave.SetValue("lastversion", versao);
                     Kchave.SetValue("actualversion", versao);

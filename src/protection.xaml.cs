@@ -11,7 +11,7 @@ namespace loginmanager_wpf
 {
     public partial class protecao : Window
     {
-        public string funde(string original) //Descodificar uma string em Login Manager
+        public static string funde(string original) //Descodificar uma string em Login Manager
         {
             var temppassword = new byte[32]; //Resetar a temppassword 
 
@@ -42,7 +42,7 @@ namespace loginmanager_wpf
             return decrypted; //Exibe o resultado da desencriptação
         }
 
-        public string fundekey(string original) //Descodificar uma string em Login Manager
+        public static string fundekey(string original) //Descodificar uma string em Login Manager
         {
             var temppassword = new byte[32]; //Resetar a temppassword 
 
@@ -68,7 +68,7 @@ namespace loginmanager_wpf
             return decrypted; //Exibe o resultado da desencriptação
         }
 
-        public string funenkey(string original) //Codificar uma string em base64 para o Login Manager
+        public static string funenkey(string original) //Codificar uma string em base64 para o Login Manager
         {
             RijndaelManaged chavechave = new RijndaelManaged(); //Inicializar o RijndaelManaged() como "encryptkey"
 
@@ -95,7 +95,7 @@ namespace loginmanager_wpf
             return final_txt; //Exibe o resultado da encriptação
         }
 
-        public string funen(string original) //Codificar uma string em base64 para o Login Manager
+        public static string funen(string original) //Codificar uma string em base64 para o Login Manager
         {
             RijndaelManaged chavechave = new RijndaelManaged(); //Inicializar o RijndaelManaged() como "encryptkey"
 
