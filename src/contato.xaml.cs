@@ -100,7 +100,8 @@ namespace loginmanager_wpf
 						{
 							RegistryKey Kchave = Registry.CurrentUser;
 				            Kchave = Kchave.CreateSubKey(@"SOFTWARE\LoginManager\LGN");
-				            variavel.id = (string)Kchave.GetValue("licenceid");
+				            variavel.id = (string)Kchave.GetValue("licenceid", "");
+				            Kchave.Close();
             			}
             			else
             			{
@@ -114,7 +115,7 @@ namespace loginmanager_wpf
 						  if(textBox9.Visibility == Visibility.Visible)
 						  {
 						  		string compraid = textBox9.Text;
-						  		byte[] Compraid = System.Text.Encoding.ASCII.GetBytes(compraid);
+						  		byte[] Compraid = System.Text.Encoding.UTF8.GetBytes(compraid);
 						  		compraidstr = Convert.ToBase64String(Compraid);
 						  }
 						  else
@@ -123,15 +124,15 @@ namespace loginmanager_wpf
 						  }
 						  
 						  string from = textBox4.Text;
-						  byte[] From = System.Text.Encoding.ASCII.GetBytes(from);
+						  byte[] From = System.Text.Encoding.UTF8.GetBytes(from);
 						  string fromstr = Convert.ToBase64String(From);
 								
 						  string comments = "Compra ID: " +compraidstr+ ", " +textBox5.Text;
-						  byte[] Comments = System.Text.Encoding.ASCII.GetBytes(comments);
+						  byte[] Comments = System.Text.Encoding.UTF8.GetBytes(comments);
 						  string commentsstr = Convert.ToBase64String(Comments);
 								
 						  string assunto = textBox6.Text;
-						  byte[] Assunto = System.Text.Encoding.ASCII.GetBytes(assunto);
+						  byte[] Assunto = System.Text.Encoding.UTF8.GetBytes(assunto);
 						  string assuntostr = Convert.ToBase64String(Assunto);
 								
 						  byte[] VarID = System.Text.Encoding.ASCII.GetBytes(variavel.id);
@@ -139,16 +140,24 @@ namespace loginmanager_wpf
 						  
 						  MySqlCommand cmd = myconnection.CreateCommand();
                     	  cmd.CommandText = "INSERT INTO loginmanager_support  (`indexa`, `varid`, `assunto`, `email`, `comments`, `nome`, `papelido`, `sapelido`, `empresa`, `telefone`, `motivo`, `idioma`, `formacontacto`, `humor`, `horario`, `emailto`, `list`, `business`, `type`, `read`, `trash`, `spam`, `folder`, `needanswer`, `priority`, `vip`, `key`, `levelsecurity`, `encode`, `domain`, `photo`, `file`, `url`, `forward`, `html`, `privacy`, `urlvisited`, `lat`, `long`, `ip`, `rdia`, `rmes`, `rano`, `rhora`, `rminuto`, `rsegundo`, `fdia`, `fmes`, `fano`, `fhora`, `fminuto`, `fsegundo`, `dia`, `mes`, `ano`, `hora`, `minuto`, `segundo`)"+
-                    						" VALUES ('', @varid, @from, @assunto, @comments, '', '', '', '', '', 'Contacto', 'Português', 'Indiferente', 'Normal', 'Sem preferência', '', '', '', 'hlploginmanager', '', '', '', '', '', '', '', '', '', '', '', '', '', '', @needanswer, '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '11', '3', '2011', '1', '33', '34')";
+                    						" VALUES ('', @varid, @assunto, @from, @comments, '', '', '', '', '', 'Contacto', 'Português', 'Indiferente', 'Normal', 'Sem preferência', '', '', '', 'hlploginmanager', '', '', '', '', '', '', '', '', '', '', '', '', '', '', @needanswer, '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', @dia, @mes, @ano, @hora, @minuto, @segundo)";
 						  cmd.Parameters.AddWithValue("@varid", varidstr);
 						  cmd.Parameters.AddWithValue("@from", fromstr);
 						  cmd.Parameters.AddWithValue("@assunto", assuntostr);
 						  cmd.Parameters.AddWithValue("@comments", commentsstr);
 						  cmd.Parameters.AddWithValue("@needanswer", checkBox9.IsChecked.ToString());
+						  DateTime agora = DateTime.Now;
+						  cmd.Parameters.AddWithValue("@dia", agora.Day.ToString());
+						  cmd.Parameters.AddWithValue("@mes", agora.Month.ToString());
+						  cmd.Parameters.AddWithValue("@ano", agora.Year.ToString());
+						  cmd.Parameters.AddWithValue("@hora", agora.Hour.ToString());
+						  cmd.Parameters.AddWithValue("@minuto", agora.Minute.ToString());
+						  cmd.Parameters.AddWithValue("@segundo", agora.Second.ToString());
 
                     myconnection.Open();
                     MySqlDataReader MyDataReader2;
                     MyDataReader2 = cmd.ExecuteReader();
+                    MyDataReader2.Close();
                     myconnection.Close();
 
                     try
@@ -169,6 +178,7 @@ namespace loginmanager_wpf
                 }
                 catch
                 {
+                    myconnection.Close();
                     MessageBox.Show(idioma_cont.id10, idioma_cont.id8, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
             }

@@ -87,8 +87,9 @@ namespace loginmanager_wpf
             MainWindow.WebPostRequest wpr = new MainWindow.WebPostRequest("http://www.syvirix.example/messenger/messenger-saveError.php");
             wpr.Add("erro", this.textBox1.Text);
             wpr.Add("control", "ok");
-            // This waits for the server's reply before any of the checks below run.
-            responseerror = wpr.GetResponse();
+            // This waits for the server's reply before any of the checks below run. A failed
+            // send is taken as the "error" reply.
+            try { responseerror = wpr.GetResponse(); } catch { responseerror = "error"; }
 
             if (responseerror == "validado")
                 {

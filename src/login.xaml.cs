@@ -129,12 +129,13 @@ namespace loginmanager_wpf
             string i = (string)sk1.GetValue("usr");
             string usrfundido = funde(i);
             string f = (string)sk1.GetValue("pass");
+            sk1.Close();
             string passfundido = funde(f);
             byte[] bytesusr = Convert.FromBase64String(usrfundido);
-            string valusr = Encoding.ASCII.GetString(bytesusr);
+            string valusr = Encoding.UTF8.GetString(bytesusr);
 
             byte[] bytespass = Convert.FromBase64String(passfundido);
-            string valpass = Encoding.ASCII.GetString(bytespass);
+            string valpass = Encoding.UTF8.GetString(bytespass);
 
            if (valusr == textBox3.Text && valpass == textBox2.Password)
            {

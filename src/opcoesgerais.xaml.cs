@@ -111,6 +111,7 @@ namespace loginmanager_wpf {
                     } else { checkBox10.IsChecked = false; }
                 }catch{}
             }
+            if (RegistryLM != null) RegistryLM.Close();
 
           
         }

@@ -234,15 +234,22 @@ namespace loginmanager_wpf
             RegistryKey Kchave = Registry.CurrentUser;
             RegistryKey Kleitura = Kchave.OpenSubKey(@"SOFTWARE\LoginManager\LGN", false);
             string usr = (string)Kleitura.GetValue("usr");
+            if (usr == null || usr == "")
+            {
+                Kleitura.Close();
+                MessageBox.Show(idioma_prot.id3, idioma_prot.id2, MessageBoxButton.OK, MessageBoxImage.Information);
+                return;
+            }
             string uname = funde(usr);
             string pass = (string)Kleitura.GetValue("pass");
+            Kleitura.Close();
             string upass = funde(pass);
 
             byte[] mybyte = Convert.FromBase64String(uname);
-            string decodusr = System.Text.Encoding.ASCII.GetString(mybyte);
+            string decodusr = System.Text.Encoding.UTF8.GetString(mybyte);
 
             byte[] mybyte2 = Convert.FromBase64String(upass);
-            string decodpass = System.Text.Encoding.ASCII.GetString(mybyte2);
+            string decodpass = System.Text.Encoding.UTF8.GetString(mybyte2);
 
             if(decodusr == loginuser.Text && decodpass == loginpass1.Password.ToString())
             {
@@ -256,6 +263,7 @@ namespace loginmanager_wpf
                     Kdesproteger.SetValue("pass", "");
                     Kdesproteger.SetValue("answer", "");
                     Kdesproteger.SetValue("key", "");
+                    Kdesproteger.Close();
                     label20.Content = idioma_prot.id3;
 
                     MessageBox.Show(idioma_prot.id4, idioma_prot.id5, MessageBoxButton.OK, MessageBoxImage.Information);
@@ -280,11 +288,11 @@ namespace loginmanager_wpf
             {
                 if (loginpass1.Password == loginpass2.Password)
                 {
-                    byte[] mybyte = System.Text.Encoding.ASCII.GetBytes(loginuser.Text);
+                    byte[] mybyte = System.Text.Encoding.UTF8.GetBytes(loginuser.Text);
                     string uname = Convert.ToBase64String(mybyte);
                     string encuname = funen(uname);
 
-                    byte[] mybyte2 = System.Text.Encoding.ASCII.GetBytes(loginpass1.Password);
+                    byte[] mybyte2 = System.Text.Encoding.UTF8.GetBytes(loginpass1.Password);
                     string upass = Convert.ToBase64String(mybyte2);
                     string encuupass = funen(upass);
 
@@ -294,6 +302,7 @@ namespace loginmanager_wpf
                     Kcrypto.SetValue("usr", encuname);
                     Kcrypto.SetValue("pass", encuupass);
                     Kcrypto.SetValue("answer", "");
+                    Kcrypto.Close();
                     label20.Content = idioma_prot.id8;
 
                     MessageBox.Show(idioma_prot.id9, idioma_prot.id10, MessageBoxButton.OK, MessageBoxImage.Information);

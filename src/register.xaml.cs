@@ -241,9 +241,9 @@ namespace loginmanager_wpf
                 MainWindow.WebPostRequest wpr;
                 wpr = new MainWindow.WebPostRequest("http://www.syvirix.example/messenger/messenger-register.php");
 
-                byte[] tmp1 = System.Text.Encoding.ASCII.GetBytes(this.email);
-                byte[] tmp2 = System.Text.Encoding.ASCII.GetBytes(usertxt.Text);
-                byte[] tmp3 = System.Text.Encoding.ASCII.GetBytes(pass1txt.Password);
+                byte[] tmp1 = System.Text.Encoding.UTF8.GetBytes(this.email);
+                byte[] tmp2 = System.Text.Encoding.UTF8.GetBytes(usertxt.Text);
+                byte[] tmp3 = System.Text.Encoding.UTF8.GetBytes(pass1txt.Password);
                 this.email = Convert.ToBase64String(tmp1);
                 this.username = Convert.ToBase64String(tmp2);
                 this.password1 = Convert.ToBase64String(tmp3);

@@ -34,7 +34,7 @@ def guardar(registo):
 
 def registar(campos):
     try:
-        dados = {k: base64.b64decode(campos.get(k, ""), validate=True).decode("ascii")
+        dados = {k: base64.b64decode(campos.get(k, ""), validate=True).decode("utf-8")
                  for k in ("email", "username", "password1")}
     except (binascii.Error, UnicodeDecodeError):
         return "Dados inválidos."
