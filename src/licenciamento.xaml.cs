@@ -69,11 +69,6 @@ namespace loginmanager_wpf
             {
                 Kchave.SetValue("encryptkey", "");
             }
-            // contato lê licenceid antes do licenciamento
-            if (Kchave.GetValue("licenceid") == null)
-            {
-                Kchave.SetValue("licenceid", "");
-            }
 
             if (Convert.ToString(Kchave.GetValue("licence")) == "true")
             {
