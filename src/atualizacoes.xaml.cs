@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using loginmanager_wpf;
 using MySql.Data.MySqlClient;
 using Microsoft.Win32;
 
@@ -99,51 +98,31 @@ namespace loginmanager_wpf
                 cmd.CommandText = "select * from mysqlcsharp_update where info='last'";
                 conn.Open();
 
-                MySqlDataReader dr_test_last_version = cmd.ExecuteReader();
+                MySqlDataReader dr = cmd.ExecuteReader();
 
 
-                if (dr_test_last_version.Read())
+                if (dr.Read())
                 {
-                    string versionmsg_seconduse_id8;
-                    versionmsg_seconduse_id8 = dr_test_last_version["version"].ToString();
-                
-                Assembly asmbly = Assembly.GetExecutingAssembly();
-                var prog_version_msg = asmbly.GetName().Version;
-
-                Version versionlat = new Version(versionmsg_seconduse_id8);
-                var version_programa = new Version(prog_version_msg.ToString());
+                Version versionlat = new Version(dr["version"].ToString());
+                Version version_programa = Assembly.GetExecutingAssembly().GetName().Version;
 
                          if (versionlat > version_programa)
                          {
-                                          if (System.Windows.MessageBox.Show(idioma_act.id1+versionlat+idioma_act.id2, idioma_act.id3, System.Windows.MessageBoxButton.YesNo) == MessageBoxResult.Yes)
+                                          if (MessageBox.Show(idioma_act.id1+versionlat+idioma_act.id2, idioma_act.id3, MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                                           
                                           {
                                     
-                                              Microsoft.Win32.RegistryKey key;
-                                              key = Registry.CurrentUser;
-                                              RegistryKey key3 = key.OpenSubKey("SOFTWARE\\LoginManager\\LGN", true);
+                                              RegistryKey key3 = Registry.CurrentUser.OpenSubKey("SOFTWARE\\LoginManager\\LGN", true);
                                               string licenceid_registed = (string)key3.GetValue("licenceid");
-                                   
-                                              var apenas_para_file_version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
 
-                                              Byte[] encDataByte = System.Text.Encoding.ASCII.GetBytes(licenceid_registed);
-                                              String licence_base64 = Convert.ToBase64String(encDataByte);
+                                              String licence_base64 = Convert.ToBase64String(Encoding.ASCII.GetBytes(licenceid_registed));
 
 
-                                              Byte[] encDataByte2 = System.Text.Encoding.ASCII.GetBytes("");
-                                              String licence_base64empty = Convert.ToBase64String(encDataByte2);
+                                              String version_base64 = Convert.ToBase64String(Encoding.ASCII.GetBytes(version_programa.ToString()));
 
 
-                                              Byte[] encDataByte3 = System.Text.Encoding.ASCII.GetBytes(apenas_para_file_version);
-                                              String version_base64 = Convert.ToBase64String(encDataByte3);
-
-
-                                              Byte[] encDataByte4 = System.Text.Encoding.ASCII.GetBytes(apenas_para_file_version);
-                                              String myupgradeversion_base64 = Convert.ToBase64String(encDataByte4);
-
-
-                                              Process.Start("http://www.syvirix.example/downloads/dir/?lckd=" + licence_base64 + "&vrs=" + version_base64 + "&ms=" + licence_base64empty + "&dnl=" + myupgradeversion_base64);
+                                              Process.Start("http://www.syvirix.example/downloads/dir/?lckd=" + licence_base64 + "&vrs=" + version_base64 + "&ms=&dnl=" + version_base64);
 
 
                                           }
@@ -151,19 +130,18 @@ namespace loginmanager_wpf
                     
                 else if (versionlat == version_programa)
                         {
-                            System.Windows.MessageBox.Show(idioma_act.id4+version_programa.ToString() + idioma_act.id5);
+                            MessageBox.Show(idioma_act.id4+version_programa.ToString() + idioma_act.id5);
                             }
                 
                 else if (versionlat < version_programa)
                         {
-                            System.Windows.MessageBox.Show(idioma_act.id6 + version_programa.ToString() + idioma_act.id7);
+                            MessageBox.Show(idioma_act.id6 + version_programa.ToString() + idioma_act.id7);
                         }
 
                 }
 
             } catch (Exception ex) {
-                error error = new error(ex.ToString());
-                error.ShowDialog();
+                new error(ex.ToString()).ShowDialog();
             }
             conn.Close();
             
@@ -171,12 +149,6 @@ namespace loginmanager_wpf
 
         private void linkLabel1_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            Microsoft.Win32.RegistryKey key;
-            key = Registry.CurrentUser;
-            RegistryKey key3 = key.OpenSubKey("SOFTWARE\\LoginManager\\LGN", true);
-            string licenceid_registed = (string)key3.GetValue("licenceid");
-
-
             if (idioma.idiomastr == "pt")
             {
                 Process.Start("http://www.syvirix.example/go/c3rmfe");
