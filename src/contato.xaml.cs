@@ -42,8 +42,6 @@ namespace loginmanager_wpf
                 idioma_cont.id7 = "Enviou a sua mensagem com sucesso! Responderemos dentro da brevidade possível.";
 
                 idioma_cont.id8 = "Erro";
-                idioma_cont.id7 = "Enviou a sua mensagem com sucesso! Responderemos dentro da brevidade possível.";
-                idioma_cont.id8 = "Erro";
                 idioma_cont.id9 = "Erro na ligação ao servidor. Verifique se o seu computador está ligado à Internet ou a uma rede local.";
                 idioma_cont.id10 = "Erro na ligação ao servidor. Verifique se o seu computador está ligado à Internet ou a uma rede local.";
             }
@@ -72,8 +70,6 @@ namespace loginmanager_wpf
                 idioma_cont.id7 = "Your message was sent successfully! We'll respond within the shortest possible time.";
 
                 idioma_cont.id8 = "Error";
-                idioma_cont.id7 = "Your message was sent successfully! We'll respond within the shortest possible time.";
-                idioma_cont.id8 = "Error";
                 idioma_cont.id9 = "Error connecting to server. Make sure your computer is connected to the Internet or a local network.";
                 idioma_cont.id10 = "Error connecting to server. Make sure your computer is connected to the Internet or a local network.";
             }
@@ -98,8 +94,7 @@ namespace loginmanager_wpf
 						
 						if(checkBox5.IsChecked == false)
 						{
-							RegistryKey Kchave = Registry.CurrentUser;
-				            Kchave = Kchave.CreateSubKey(@"SOFTWARE\LoginManager\LGN");
+							RegistryKey Kchave = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\LoginManager\LGN");
 				            variavel.id = (string)Kchave.GetValue("licenceid", "");
 				            Kchave.Close();
             			}
@@ -114,29 +109,20 @@ namespace loginmanager_wpf
 								string compraidstr;
 						  if(textBox9.Visibility == Visibility.Visible)
 						  {
-						  		string compraid = textBox9.Text;
-						  		byte[] Compraid = System.Text.Encoding.UTF8.GetBytes(compraid);
-						  		compraidstr = Convert.ToBase64String(Compraid);
+						  		compraidstr = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(textBox9.Text));
 						  }
 						  else
 						  {
 						  		compraidstr = "";
 						  }
 						  
-						  string from = textBox4.Text;
-						  byte[] From = System.Text.Encoding.UTF8.GetBytes(from);
-						  string fromstr = Convert.ToBase64String(From);
+						  string fromstr = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(textBox4.Text));
 								
-						  string comments = "Compra ID: " +compraidstr+ ", " +textBox5.Text;
-						  byte[] Comments = System.Text.Encoding.UTF8.GetBytes(comments);
-						  string commentsstr = Convert.ToBase64String(Comments);
+						  string commentsstr = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("Compra ID: " +compraidstr+ ", " +textBox5.Text));
 								
-						  string assunto = textBox6.Text;
-						  byte[] Assunto = System.Text.Encoding.UTF8.GetBytes(assunto);
-						  string assuntostr = Convert.ToBase64String(Assunto);
+						  string assuntostr = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(textBox6.Text));
 								
-						  byte[] VarID = System.Text.Encoding.ASCII.GetBytes(variavel.id);
-						  string varidstr = Convert.ToBase64String(VarID);
+						  string varidstr = Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(variavel.id));
 						  
 						  MySqlCommand cmd = myconnection.CreateCommand();
                     	  cmd.CommandText = "INSERT INTO loginmanager_support  (`indexa`, `varid`, `assunto`, `email`, `comments`, `nome`, `papelido`, `sapelido`, `empresa`, `telefone`, `motivo`, `idioma`, `formacontacto`, `humor`, `horario`, `emailto`, `list`, `business`, `type`, `read`, `trash`, `spam`, `folder`, `needanswer`, `priority`, `vip`, `key`, `levelsecurity`, `encode`, `domain`, `photo`, `file`, `url`, `forward`, `html`, `privacy`, `urlvisited`, `lat`, `long`, `ip`, `rdia`, `rmes`, `rano`, `rhora`, `rminuto`, `rsegundo`, `fdia`, `fmes`, `fano`, `fhora`, `fminuto`, `fsegundo`, `dia`, `mes`, `ano`, `hora`, `minuto`, `segundo`)"+
@@ -155,9 +141,7 @@ namespace loginmanager_wpf
 						  cmd.Parameters.AddWithValue("@segundo", agora.Second.ToString());
 
                     myconnection.Open();
-                    MySqlDataReader MyDataReader2;
-                    MyDataReader2 = cmd.ExecuteReader();
-                    MyDataReader2.Close();
+                    cmd.ExecuteNonQuery();
                     myconnection.Close();
 
                     try
