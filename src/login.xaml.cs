@@ -40,16 +40,15 @@ namespace loginmanager_wpf
                 //chave de encriptação
                 //criar array bytes a partir da chave
 
-                RegistryKey rk = Registry.CurrentUser;
-                RegistryKey sk1 = rk.OpenSubKey("SOFTWARE\\LoginManager\\LGN");
+                RegistryKey sk1 = Registry.CurrentUser.OpenSubKey("SOFTWARE\\LoginManager\\LGN");
                 string fk = fundekey((string)sk1.GetValue("encryptkey"));
                 myRijndael.Key = Convert.FromBase64String(fk);
                 sk1.Close();
                 byte[] encrypted = Convert.FromBase64String(original);
                 ICryptoTransform decryptor = myRijndael.CreateDecryptor();
                 byte[] plain = decryptor.TransformFinalBlock(encrypted, 0, encrypted.Length);
-                string encryptstr = Encoding.Unicode.GetString(plain);
-                return encryptstr;          
+                string decryptstr = Encoding.Unicode.GetString(plain);
+                return decryptstr;          
             }
         }
         public string fundekey(string original)
@@ -70,8 +69,8 @@ namespace loginmanager_wpf
                 byte[] encrypted = Convert.FromBase64String(original);
                 ICryptoTransform decryptor = myRijndael.CreateDecryptor();
                 byte[] plain = decryptor.TransformFinalBlock(encrypted, 0, encrypted.Length);
-                string encryptstr = Encoding.Unicode.GetString(plain);
-                return encryptstr;            
+                string decryptstr = Encoding.Unicode.GetString(plain);
+                return decryptstr;            
             }
 
         }
@@ -124,13 +123,12 @@ namespace loginmanager_wpf
 
         private void button13_Click(object sender, RoutedEventArgs e)
         {
-            RegistryKey rk = Registry.CurrentUser;
-            RegistryKey sk1 = rk.OpenSubKey("SOFTWARE\\LoginManager\\LGN",false);
-            string i = (string)sk1.GetValue("usr");
-            string usrfundido = funde(i);
-            string f = (string)sk1.GetValue("pass");
+            RegistryKey sk1 = Registry.CurrentUser.OpenSubKey("SOFTWARE\\LoginManager\\LGN",false);
+            string usr = (string)sk1.GetValue("usr");
+            string usrfundido = funde(usr);
+            string pass = (string)sk1.GetValue("pass");
             sk1.Close();
-            string passfundido = funde(f);
+            string passfundido = funde(pass);
             byte[] bytesusr = Convert.FromBase64String(usrfundido);
             string valusr = Encoding.UTF8.GetString(bytesusr);
 

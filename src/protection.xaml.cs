@@ -13,19 +13,18 @@ namespace loginmanager_wpf
     {
         public static string funde(string original) //Descodificar uma string em Login Manager
         {
-            var temppassword = new byte[32]; //Resetar a temppassword 
+            var vetoriv = new byte[32]; //Vetor de inicialização (IV) a zeros
 
             var key = (new RijndaelManaged()); //Inicializar o RijndaelManaged() como "key"
 
             key.GenerateIV(); //Criar um IV aleatório
             key.BlockSize = 256; //Para resultados diferentes em cada nova chave se o BlockSize for diferente de 128
             key.KeySize = 256; //Para resultados diferentes em cada nova chave se o KeySize for diferente de 128
-            key.IV = temppassword; //Recorrer ao IV criado na "temppassword" que já está a zero
+            key.IV = vetoriv; //Recorrer ao IV criado na "vetoriv" que já está a zero
             key.Padding = PaddingMode.PKCS7; //Utilizar o tipo de padding PKCS7
             key.Mode = CipherMode.CBC; //Utilizar o modo de encriptação CBC
 
-            RegistryKey Kchave = Registry.CurrentUser; //Para ler o Registo do windows com a key da encriptação
-            RegistryKey Kleitura = Kchave.OpenSubKey(@"SOFTWARE\LoginManager\LGN"); //Abrir o OpenSubKey para ler as informações
+            RegistryKey Kleitura = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\LoginManager\LGN"); //Abrir o OpenSubKey para ler a key da encriptação
             string Kfchave = fundekey((string)Kleitura.GetValue("encryptkey")); //Converter a key da Base64 e preenche a "Kfchave" com a key decriptografada.
 
             key.Key = Convert.FromBase64String(Kfchave); //Converter o "Kfchave" da Base64 e preenche a key da encriptação com este valor
@@ -33,9 +32,9 @@ namespace loginmanager_wpf
 
             byte[] original_b = Convert.FromBase64String(original); //Converter a string original da Base64 e coloca num array de bytes
 
-            var encryptor = key.CreateDecryptor(); //Decriptografa a "key"
+            var decryptor = key.CreateDecryptor(); //Criar o decriptador com a "key"
 
-            Byte[] decryptedbyte = encryptor.TransformFinalBlock(original_b, 0, original_b.Length); //O array "original_b" é decriptografado pela "key" e tem como resultado o array "decryptedbyte"
+            Byte[] decryptedbyte = decryptor.TransformFinalBlock(original_b, 0, original_b.Length); //O array "original_b" é decriptografado pela "key" e tem como resultado o array "decryptedbyte"
 
             string decrypted = (new UnicodeEncoding()).GetString(decryptedbyte); //Converte os bytes do array em caracteres
 
@@ -44,14 +43,14 @@ namespace loginmanager_wpf
 
         public static string fundekey(string original) //Descodificar uma string em Login Manager
         {
-            var temppassword = new byte[32]; //Resetar a temppassword 
+            var vetoriv = new byte[32]; //Vetor de inicialização (IV) a zeros
 
             var key = (new RijndaelManaged()); //Inicializar o RijndaelManaged() como "key"
 
             key.GenerateIV(); //Criar um IV aleatório
             key.BlockSize = 256; //Para resultados diferentes em cada nova chave se o BlockSize for diferente de 128
             key.KeySize = 256; //Para resultados diferentes em cada nova chave se o KeySize for diferente de 128
-            key.IV = temppassword; //Recorrer ao IV criado na "temppassword" que já está a zero
+            key.IV = vetoriv; //Recorrer ao IV criado na "vetoriv" que já está a zero
             key.Padding = PaddingMode.PKCS7; //Utilizar o tipo de padding PKCS7
             key.Mode = CipherMode.CBC; //Utilizar o modo de encriptação CBC
 
@@ -59,9 +58,9 @@ namespace loginmanager_wpf
 
             byte[] original_b = Convert.FromBase64String(original); //Converter a string original da Base64 e coloca num array de bytes
 
-            var encryptor = key.CreateDecryptor(); //Decriptografa a "key"
+            var decryptor = key.CreateDecryptor(); //Criar o decriptador com a "key"
 
-            Byte[] decryptedbyte = encryptor.TransformFinalBlock(original_b, 0, original_b.Length); //O array "original_b" é decriptografado pela "key" e tem como resultado o array "decryptedbyte"
+            Byte[] decryptedbyte = decryptor.TransformFinalBlock(original_b, 0, original_b.Length); //O array "original_b" é decriptografado pela "key" e tem como resultado o array "decryptedbyte"
 
             string decrypted = (new UnicodeEncoding()).GetString(decryptedbyte); //Converte os bytes do array em caracteres
 
@@ -72,14 +71,13 @@ namespace loginmanager_wpf
         {
             RijndaelManaged chavechave = new RijndaelManaged(); //Inicializar o RijndaelManaged() como "encryptkey"
 
-            var temppassword = new byte[32]; //Resetar a temppassword 
+            var vetoriv = new byte[32]; //Vetor de inicialização (IV) a zeros
 
             chavechave.KeySize = 256; //Para resultados diferentes em cada nova chave se o KeySize for diferente de 128
-            var key = chavechave.Key; //Os caracteres da "key" é transferida para o array "key"
 
             chavechave.GenerateIV(); //Criar um IV aleatório
             chavechave.BlockSize = 256; //Para resultados diferentes em cada nova chave se o BlockSize for diferente de 128
-            chavechave.IV = temppassword; //Recorrer ao IV criado na "temppassword" que já está a zero
+            chavechave.IV = vetoriv; //Recorrer ao IV criado na "vetoriv" que já está a zero
             chavechave.Padding = PaddingMode.PKCS7; //Utilizar o tipo de padding PKCS7
             chavechave.Mode = CipherMode.CBC; //Utilizar o modo de encriptação CBC
 
@@ -99,27 +97,25 @@ namespace loginmanager_wpf
         {
             RijndaelManaged chavechave = new RijndaelManaged(); //Inicializar o RijndaelManaged() como "encryptkey"
 
-            var temppassword = new byte[32]; //Resetar a temppassword 
+            var vetoriv = new byte[32]; //Vetor de inicialização (IV) a zeros
 
             chavechave.KeySize = 256; //Para resultados diferentes em cada nova chave se o KeySize for diferente de 128
             var key = chavechave.Key; //Os caracteres da "key" é transferida para o array "key"
 
             chavechave.GenerateIV(); //Criar um IV aleatório
             chavechave.BlockSize = 256; //Para resultados diferentes em cada nova chave se o BlockSize for diferente de 128
-            chavechave.IV = temppassword; //Recorrer ao IV criado na "temppassword" que já está a zero
+            chavechave.IV = vetoriv; //Recorrer ao IV criado na "vetoriv" que já está a zero
             chavechave.Padding = PaddingMode.PKCS7; //Utilizar o tipo de padding PKCS7
             chavechave.Mode = CipherMode.CBC; //Utilizar o modo de encriptação CBC
 
-            RegistryKey Kleitura = Registry.CurrentUser; //Para ler o Registo do windows com a key da encriptação
-            Kleitura = Kleitura.OpenSubKey(@"SOFTWARE\LoginManager\LGN"); //Abrir o OpenSubKey para ler as informações
+            RegistryKey Kleitura = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\LoginManager\LGN"); //Abrir o OpenSubKey para ler a key da encriptação
 
             if ((string)Kleitura.GetValue("encryptkey") == "") //Verificar se a Registry encryptkey está vazia e caso esteja realiza o procedimento que vem a seguir.
             {
                 string encryptbase64 = Convert.ToBase64String(key); //Converter a key em Base64
                 string encrypthex = funenkey(encryptbase64); //Converter a key em Base64 e codificar no método funenkey
 
-                RegistryKey Kcripto = Registry.CurrentUser; //Para escrever no Registo do windows a key da encriptação
-                Kcripto = Kcripto.CreateSubKey(@"SOFTWARE\LoginManager\LGN"); //Criar o SubKey para gravar as informações
+                RegistryKey Kcripto = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\LoginManager\LGN"); //Criar o SubKey para gravar a key da encriptação
 
                 Kcripto.SetValue("encryptkey", encrypthex); //Preencher a Registry encryptkey com os dados de "encrypthex"
                 Kcripto.Close(); //Fechar o CreateSubKey
@@ -225,14 +221,13 @@ namespace loginmanager_wpf
 
         private void button12__Click(object sender, RoutedEventArgs e)
         {
-            if (loginuser.Text == "" || loginpass1.Password.ToString() == "")
+            if (loginuser.Text == "" || loginpass1.Password == "")
             {
                 MessageBox.Show(idioma_prot.id1, idioma_prot.id2, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
 
-            RegistryKey Kchave = Registry.CurrentUser;
-            RegistryKey Kleitura = Kchave.OpenSubKey(@"SOFTWARE\LoginManager\LGN", false);
+            RegistryKey Kleitura = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\LoginManager\LGN", false);
             string usr = (string)Kleitura.GetValue("usr");
             if (usr == null || usr == "")
             {
@@ -251,12 +246,11 @@ namespace loginmanager_wpf
             byte[] mybyte2 = Convert.FromBase64String(upass);
             string decodpass = System.Text.Encoding.UTF8.GetString(mybyte2);
 
-            if(decodusr == loginuser.Text && decodpass == loginpass1.Password.ToString())
+            if(decodusr == loginuser.Text && decodpass == loginpass1.Password)
             {
                 if (MessageBox.Show(idioma_prot.id14, idioma_prot.id15, MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
-                    RegistryKey Kdesproteger = Registry.CurrentUser;
-                    Kdesproteger = Kdesproteger.CreateSubKey(@"SOFTWARE\LoginManager\LGN");
+                    RegistryKey Kdesproteger = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\LoginManager\LGN");
 
                     Kdesproteger.SetValue("protected", "false");
                     Kdesproteger.SetValue("usr", "");
@@ -294,13 +288,12 @@ namespace loginmanager_wpf
 
                     byte[] mybyte2 = System.Text.Encoding.UTF8.GetBytes(loginpass1.Password);
                     string upass = Convert.ToBase64String(mybyte2);
-                    string encuupass = funen(upass);
+                    string encupass = funen(upass);
 
-                    RegistryKey Kcrypto = Registry.CurrentUser;
-                    Kcrypto = Kcrypto.CreateSubKey(@"SOFTWARE\LoginManager\LGN");
+                    RegistryKey Kcrypto = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\LoginManager\LGN");
                     Kcrypto.SetValue("protected", "true");
                     Kcrypto.SetValue("usr", encuname);
-                    Kcrypto.SetValue("pass", encuupass);
+                    Kcrypto.SetValue("pass", encupass);
                     Kcrypto.SetValue("answer", "");
                     Kcrypto.Close();
                     label20.Content = idioma_prot.id8;
