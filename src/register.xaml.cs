@@ -18,14 +18,12 @@ namespace loginmanager_wpf
         public string username;
         public string password1;
         public string vezessend;
-        public static byte tmp;
 
         public string funenkey(string original)
         {
             RijndaelManaged rijndaelCipher = new RijndaelManaged();
             byte[] vetoriv = new byte[32];
             rijndaelCipher.KeySize = 256;
-            var rkey = rijndaelCipher.Key;
             rijndaelCipher.GenerateIV();
             rijndaelCipher.BlockSize = 256;
             rijndaelCipher.IV = vetoriv;
@@ -39,8 +37,7 @@ namespace loginmanager_wpf
 
             ICryptoTransform encryptor = rijndaelCipher.CreateEncryptor();
             byte[] encrypted = encryptor.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
-            string rstring3 = Convert.ToBase64String(encrypted);
-            return rstring3;
+            return Convert.ToBase64String(encrypted);
 
         }
         public string fundekey(string original)
@@ -55,12 +52,10 @@ namespace loginmanager_wpf
             rijndaelCipher.Padding = PaddingMode.PKCS7;
             rijndaelCipher.Mode = CipherMode.CBC;
             rijndaelCipher.Key = Convert.FromBase64String("AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA=");
-            byte[] encryptedData;
-            encryptedData = Convert.FromBase64String(original);
+            byte[] encryptedData = Convert.FromBase64String(original);
             ICryptoTransform decryptor = rijndaelCipher.CreateDecryptor();
             byte[] fromEncrypt = decryptor.TransformFinalBlock(encryptedData, 0, encryptedData.Length);
-            string roriginal = System.Text.Encoding.Unicode.GetString(fromEncrypt);
-            return roriginal;
+            return System.Text.Encoding.Unicode.GetString(fromEncrypt);
 
         }
 
@@ -75,26 +70,21 @@ namespace loginmanager_wpf
             rijndaelCipher.IV = vetoriv;
             rijndaelCipher.Padding = PaddingMode.PKCS7;
             rijndaelCipher.Mode = CipherMode.CBC;
-            RegistryKey chave3 = Registry.CurrentUser;
-            RegistryKey chave4 = chave3.OpenSubKey("SOFTWARE\\mibevo\\login");
+            RegistryKey chave4 = Registry.CurrentUser.OpenSubKey("SOFTWARE\\mibevo\\login");
             if ((string)chave4.GetValue("encryptkey") == "")
             {
-                string chavestring;
-                chavestring = Convert.ToBase64String(rkey);
-                string encryptchavestring;
-                encryptchavestring = funenkey(chavestring);
+                string chavestring = Convert.ToBase64String(rkey);
+                string encryptchavestring = funenkey(chavestring);
 
-                RegistryKey chave5 = Registry.CurrentUser;
-                chave5 = chave5.CreateSubKey("SOFTWARE\\mibevo\\login");
+                RegistryKey chave5 = Registry.CurrentUser.CreateSubKey("SOFTWARE\\mibevo\\login");
                 chave5.SetValue("encryptkey", encryptchavestring);
                 chave5.Dispose();
                 chave4.Dispose();
             }
             else 
             {
-                string chavedecrypt;
-                chavedecrypt = fundekey((string)chave4.GetValue("encryptkey"));
-                rijndaelCipher.Key = Convert.FromBase64String((chavedecrypt));
+                string chavedecrypt = fundekey((string)chave4.GetValue("encryptkey"));
+                rijndaelCipher.Key = Convert.FromBase64String(chavedecrypt);
                 chave4.Dispose();
             }
             UnicodeEncoding ue = new UnicodeEncoding();
@@ -102,8 +92,7 @@ namespace loginmanager_wpf
 
             ICryptoTransform encryptor = rijndaelCipher.CreateEncryptor();
             byte[] encrypted = encryptor.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
-            string rstring3 = Convert.ToBase64String(encrypted);
-            return rstring3;
+            return Convert.ToBase64String(encrypted);
 
         }
         public string funde(string original)
@@ -117,18 +106,14 @@ namespace loginmanager_wpf
             rijndaelCipher.IV = vetoriv;
             rijndaelCipher.Padding = PaddingMode.PKCS7;
             rijndaelCipher.Mode = CipherMode.CBC;
-            RegistryKey chave = Microsoft.Win32.Registry.CurrentUser;
-            RegistryKey chave2 = chave.OpenSubKey("SOFTWARE\\mibevo\\login");
-            string chavedecrypt;
-            chavedecrypt = fundekey((string)chave2.GetValue("encryptkey"));
-            rijndaelCipher.Key = Convert.FromBase64String((chavedecrypt));
+            RegistryKey chave2 = Registry.CurrentUser.OpenSubKey("SOFTWARE\\mibevo\\login");
+            string chavedecrypt = fundekey((string)chave2.GetValue("encryptkey"));
+            rijndaelCipher.Key = Convert.FromBase64String(chavedecrypt);
             chave2.Dispose();
-            byte[] encryptedData;
-            encryptedData = Convert.FromBase64String(original);
+            byte[] encryptedData = Convert.FromBase64String(original);
             ICryptoTransform decryptor = rijndaelCipher.CreateDecryptor();
             byte[] fromEncrypt = decryptor.TransformFinalBlock(encryptedData, 0, encryptedData.Length);
-            string roriginal = System.Text.Encoding.Unicode.GetString(fromEncrypt);
-            return roriginal;
+            return System.Text.Encoding.Unicode.GetString(fromEncrypt);
 
         }
 
@@ -238,15 +223,11 @@ namespace loginmanager_wpf
                 try
                 {                        
 
-                MainWindow.WebPostRequest wpr;
-                wpr = new MainWindow.WebPostRequest("http://www.syvirix.example/messenger/messenger-register.php");
+                MainWindow.WebPostRequest wpr = new MainWindow.WebPostRequest("http://www.syvirix.example/messenger/messenger-register.php");
 
-                byte[] tmp1 = System.Text.Encoding.UTF8.GetBytes(this.email);
-                byte[] tmp2 = System.Text.Encoding.UTF8.GetBytes(usertxt.Text);
-                byte[] tmp3 = System.Text.Encoding.UTF8.GetBytes(pass1txt.Password);
-                this.email = Convert.ToBase64String(tmp1);
-                this.username = Convert.ToBase64String(tmp2);
-                this.password1 = Convert.ToBase64String(tmp3);
+                this.email = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(this.email));
+                this.username = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(usertxt.Text));
+                this.password1 = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(pass1txt.Password));
                     
                     wpr.Add("email", this.email);
                     wpr.Add("username", this.username);
