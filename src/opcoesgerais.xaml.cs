@@ -41,11 +41,9 @@ namespace loginmanager_wpf {
                 this.checkBox10.Content = "Always make backup copies";
                 this.button18_.Content = "Close";
             }
-            RegistryKey RegistryLKey, RegistryLM;
-            RegistryLKey = Registry.CurrentUser;
             // OpenSubKey opens read-only and returns null when the key does not exist yet. Each
             // GetValue below then throws, and the empty catch leaves that box as it is.
-            RegistryLM = RegistryLKey.OpenSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLM = Registry.CurrentUser.OpenSubKey("SOFTWARE\\LoginManager\\variables");
             {
                 // The handlers are already attached, so setting IsChecked to true here raises
                 // checkBox1_Checked, which writes the same "true" back.
@@ -122,9 +120,7 @@ namespace loginmanager_wpf {
         /// strings "true" and "false", which is what the constructor compares against.
         /// </summary>
         private void checkBox1_Checked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("inicitialserversuccess", "true");
             // Close releases the handle, since each handler opens its own key.
             RegistryLKey.Close();
@@ -134,121 +130,91 @@ namespace loginmanager_wpf {
         /// Writes under the same value name as checkBox1_Checked; the two must stay in step.
         /// </summary>
         private void checkBox1_Unchecked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("inicitialserversuccess", "false");
             RegistryLKey.Close();
         }
 
         private void checkBox2_Unchecked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox2", "false");
             RegistryLKey.Close();
         }
 
         private void checkBox2_Checked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox2", "true");
             RegistryLKey.Close();
         }
 
         private void checkBox4_Checked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox4", "true");
             RegistryLKey.Close();
         }
 
         private void checkBox4_Unchecked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox4", "false");
             RegistryLKey.Close();
         }
 
         private void checkBox3_Unchecked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox3", "false");
             RegistryLKey.Close();
         }
 
         private void checkBox3_Checked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox3", "true");
             RegistryLKey.Close();
         }
 
         private void checkBox6_Checked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox6", "true");
             RegistryLKey.Close();
         }
 
         private void checkBox6_Unchecked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox6", "false");
             RegistryLKey.Close();
         }
 
         private void checkBox7_Unchecked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox7", "false");
             RegistryLKey.Close();
         }
 
         private void checkBox7_Checked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox7", "true");
             RegistryLKey.Close();
         }
 
         private void checkBox8_Checked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox8", "true");
             RegistryLKey.Close();
         }
 
         private void checkBox8_Unchecked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox8", "false");
             RegistryLKey.Close();
         }
 
         private void checkBox10_Unchecked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox10", "false");
             RegistryLKey.Close();
         }
 
         private void checkBox10_Checked(object sender, RoutedEventArgs e) {
-            RegistryKey RegistryLKey;
-            RegistryLKey = Registry.CurrentUser;
-            RegistryLKey = RegistryLKey.CreateSubKey("SOFTWARE\\LoginManager\\variables");
+            RegistryKey RegistryLKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\LoginManager\\variables");
             RegistryLKey.SetValue("initialvaluecheckBox10", "true");
             RegistryLKey.Close();
         }
