@@ -132,11 +132,7 @@ namespace loginmanager_wpf
 
             RegistryKey key5 = key.OpenSubKey("SOFTWARE\\LoginManager\\LGN", true);
 
-            String protectedstr = Convert.ToString(key5.GetValue("protected"));
-
             actualversiondVar.Text = Convert.ToString(key5.GetValue("actualversion"));
-
-            String lastversion = Convert.ToString(key5.GetValue("lastversion"));
 
             serialnumVar.Text = fundekey(Convert.ToString(key5.GetValue("serialnum")));
 
@@ -151,15 +147,11 @@ namespace loginmanager_wpf
                 licenceVar.Text =  idioma_cons.id4;
             }
 
-            String aduse_licence = Convert.ToString(key5.GetValue("licence"));
-
             licenceidVar.Text = Convert.ToString(key5.GetValue("licenceid"));
 
             licencenumVar.Text = Convert.ToString(key5.GetValue("licencenum"));
 
             dateinitiallicenceVar.Text = Convert.ToString(key5.GetValue("dateinitiallicence"));
-
-            String lastloginaduse = Convert.ToString(key5.GetValue("lastlogin"));
         }
 
         private void button1_Click(object sender, RoutedEventArgs e)
