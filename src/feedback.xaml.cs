@@ -119,11 +119,11 @@ namespace loginmanager_wpf
 
                     myReq.Add("feedback", textBox5.Text);
 
-                    string ver = myReq.GetResponse();
+                    string response = myReq.GetResponse();
 
                     // Only the exact reply "validado" counts as success and clears the box. Any
                     // other reply shows nothing and keeps the typed text.
-                    if (ver == "validado")
+                    if (response == "validado")
                     {
                         MessageBox.Show(idioma_feed.id5, idioma_feed.id6, MessageBoxButton.OK, MessageBoxImage.Information);
                         textBox5.Text = "";
